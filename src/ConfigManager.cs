@@ -1,0 +1,53 @@
+using UnityEngine;
+using System;
+
+
+/// <summary>
+/// Lazily created singleton that starts loading every config table; not thread-safe and not a
+/// MonoBehaviour.
+/// </summary>
+public class ConfigManager
+{
+    private static ConfigManager _instance;
+    public static ConfigManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new ConfigManager();
+            }
+            return _instance;
+        }
+    }
+
+    private Action Function;
+    /// <summary>
+    /// The callback is only stored here; nothing in this class invokes it, so callers cannot rely
+    /// on it firing.
+    /// </summary>
+    public void InitConfig(Action Function)
+    {
+        this.Function = Function;
+        LoadJson();
+    }
+
+    private void OnLoaded()
+    {
+        // Counts finished tables; five loaders are started, so all are done when this reaches
+        // five.
+        Index++;
+    }
+    
+    
+    private int Index = 0;
+    private void LoadJson()
+    {
+        Debug.Log("json加载开始！！！！！！！！！！");
+        MonsterConfig.Instance.LoadJson(OnLoaded);
+        YaoConfig.Instance.LoadJson(OnLoaded);
+        JiNengConfig.Instance.LoadJson(OnLoaded);
+        QianDaoConfig.Instance.LoadJson(OnLoaded);
+        GuaiWuConfig.Instance.LoadJson(OnLoaded);
+    }
+}
