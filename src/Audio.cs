@@ -115,7 +115,7 @@ public class Audio : MonoBehaviour
         Instance._SoundSource.PlayOneShot(clip);
     }
     /// <summary>
-    /// Remembers the type so OpenMusic can resume it; both bg cases currently pick bg1.
+    /// Remembers the type so OpenMusic can resume it.
     /// </summary>
     public static void PlayMusic(SoundType type)
     {
@@ -129,7 +129,7 @@ public class Audio : MonoBehaviour
                 break;
             case SoundType.bg2:
                 Instance._backMusicSource.volume = 0.4f;
-                clip = Instance.bg1;
+                clip = Instance.bg2;
                 break;
         }
         Instance._backMusicSource.clip = clip;

@@ -23,12 +23,12 @@ public class ConfigManager
 
     private Action Function;
     /// <summary>
-    /// The callback is only stored here; nothing in this class invokes it, so callers cannot rely
-    /// on it firing.
+    /// The callback runs once all five tables have loaded.
     /// </summary>
     public void InitConfig(Action Function)
     {
         this.Function = Function;
+        Index = 0;
         LoadJson();
     }
 
@@ -37,6 +37,10 @@ public class ConfigManager
         // Counts finished tables; five loaders are started, so all are done when this reaches
         // five.
         Index++;
+        if (Index == 5)
+        {
+            Function?.Invoke();
+        }
     }
     
     

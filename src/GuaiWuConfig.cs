@@ -48,6 +48,7 @@ public class GuaiWuConfig
                 GuaiWuVoMap[GuaiWuVoArray[i].guaiwuid] = GuaiWuVoArray[i];
             }
         }
+        Function?.Invoke();
     }
 
     public GuaiWuVo GetGuaiWuVoForId(int id)

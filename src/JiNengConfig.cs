@@ -48,6 +48,7 @@ public class JiNengConfig
                 JiNengVoMap[JiNengVoArray[i].id] = JiNengVoArray[i];
             }
         }
+        Function?.Invoke();
     }
 
     public JiNengVo GetJiNengVoForId(int id)

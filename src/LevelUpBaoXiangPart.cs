@@ -1,7 +1,6 @@
 using UnityEngine;
 using UI;
 using UnityEngine.UI;
-using Data;
 //文件名：LevelUpBaoXiangPart.cs
 //描  述：升级宝箱奖励界面
 
@@ -28,8 +27,8 @@ public class LevelUpBaoXiangPart : MonoBehaviour
     void Start ()  {
         BtnClose.onClick.AddListener(() =>
         {
-            // closeAction is stored but not called when closing.
             UIManager.Instance.CloseUI(UIDefine.LevelUpBaoXiangPart);
+            closeAction?.Invoke();
         });
     }
 	

@@ -41,6 +41,7 @@ internal class MonsterConfig
                 MonsterVoMap[MonsterVoArray[i].id] = MonsterVoArray[i];
             }
         }
+        Function?.Invoke();
     }
 
     public MonsterVo GetMonsterVoById(int id)

@@ -88,9 +88,7 @@ public class MonsterVo
                     var result = 0;
                     for (var i = 0; i < ds.Length; i++)
                     {
-                        // The guard tests rate, not guaiwutype, so an empty rate leaves this map
-                        // empty too.
-                        if (!string.IsNullOrEmpty(rate))
+                        if (!string.IsNullOrEmpty(guaiwutype))
                         {
                             string[] strs = ds[i].Split(',');
                             if (strs.Length > 1)
@@ -133,7 +131,8 @@ public class MonsterVo
     private List<ZSCost> _zSCosts;
 
     /// <summary>
-    /// Builds one cost option per index, stopping at the shortest of the three lists.
+    /// Builds one cost option per index, stopping at the shortest of the three lists; a row with
+    /// an empty cost has none.
     /// </summary>
     public List<ZSCost> ZSCosts
     {
@@ -146,7 +145,7 @@ public class MonsterVo
                 string[] shuomingKouhao = zsshuoming.Split(',');
                 string[] shuomingGognneng = zsgongneng.Split('|');
                 string[] xiaohao = zsxiaohao.Split(',');
-                int minLength = Mathf.Min(shuomingKouhao.Length, shuomingGognneng.Length,xiaohao.Length);
+                int minLength = string.IsNullOrEmpty(zsxiaohao) ? 0 : Mathf.Min(shuomingKouhao.Length, shuomingGognneng.Length,xiaohao.Length);
                 ZSCost ccc = null;
                 _zSCosts = new List<ZSCost>();
                 for (int i = 0; i < minLength; i++)

@@ -42,6 +42,7 @@ public class QianDaoConfig
                 QianDaoVoMap[QianDaoVoArray[i].id] = QianDaoVoArray[i];
             }
         }
+        Function?.Invoke();
     }
 
     /// <summary>

@@ -43,6 +43,7 @@ internal class YaoConfig
                 YaoVoMap[YaoVoArray[i].id] = YaoVoArray[i];
             }
         }
+        Function?.Invoke();
     }
 
     public YaoVo GetYaoVoById(int id)

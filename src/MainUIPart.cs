@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//主界面
+public class MainUIPart : MonoBehaviour
+{
+}
