@@ -68,12 +68,11 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
 
         internal bool Overlaps(BoxCollider other)
         {
-            Vector3 a = transform.position + Vector3.Scale(center, transform.lossyScale), b = other.transform.position + Vector3.Scale(other.center, other.transform.lossyScale);
+            Vector3 a = transform.position, b = other.transform.position;
             Vector3 ha = Vector3.Scale(size, transform.lossyScale) * 0.5f, hb = Vector3.Scale(other.size, other.transform.lossyScale) * 0.5f;
             return Math.Abs(a.x - b.x) < Math.Abs(ha.x) + Math.Abs(hb.x) && Math.Abs(a.y - b.y) < Math.Abs(ha.y) + Math.Abs(hb.y)
                 && Math.Abs(a.z - b.z) < Math.Abs(ha.z) + Math.Abs(hb.z);
