@@ -41,7 +41,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static int Min(params int[] values) => values.Length == 0 ? 0 : System.Linq.Enumerable.Min(values);
+        public static int Min(params int[] values) => System.Linq.Enumerable.Min(values);
         public static int RoundToInt(float f) => (int)Math.Round(f);
         public static float Abs(float f) => Math.Abs(f);
     }
@@ -50,7 +50,7 @@ namespace UnityEngine
     {
         static readonly System.Random rng = new System.Random();
         /// <summary>An int from min up to but not including max.</summary>
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+        public static int Range(int min, int max) => rng.Next(min, max);
     }
 
     public static class Time

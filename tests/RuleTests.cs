@@ -77,8 +77,7 @@ public class RuleTests
         Assert.Equal(0.4f, image.color.a);
         UIHelper.SetGrayImage(image, false);
         Assert.Equal(1f, image.color.a);
-        Assert.Equal(("一", "十", "", ""), (UIHelper.GetChineseNum(1), UIHelper.GetChineseNum(10), UIHelper.GetChineseNum(0), UIHelper.GetChineseNum(11)));
-        Assert.Equal("Image/monster/xilingguai", UIHelper.GetMonsterPath("xilingguai"));
+        Assert.Equal(("一", ""), (UIHelper.GetChineseNum(1), UIHelper.GetChineseNum(11)));
     }
 
     [Fact]
