@@ -95,6 +95,7 @@ public class Devil : MonoBehaviour
         // A tap cancels the drain and pauses it for 3 seconds.
         StopXiling();
 
+        CancelInvoke("StartXiLing");
         Invoke("StartXiLing", 3);
     }
 

@@ -42,10 +42,9 @@ public class DragEvent : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, 
 
     public void OnDrag(PointerEventData eventData)
     {
-        // Each drag frame raises the begin-drag callback again; OnDragYao is never invoked here.
-        if (OnBeginDragYao != null)
+        if (OnDragYao != null)
         {
-            OnBeginDragYao(this.gameObject);
+            OnDragYao(this.gameObject);
         }
 
         SetDraggedPosition(eventData);

@@ -149,10 +149,16 @@ public class YaoItem : MonoBehaviour
 
     /// <summary>
     /// Opening turns the chest into an ordinary potion in place. Writing DanLu back to the site
-    /// keeps the opened state, and disabling the button stops a second open.
+    /// keeps the opened state, and disabling the button stops a second open. An ordinary potion has
+    /// nothing to open.
     /// </summary>
     void OnBaoXiang()
     {
+        if (_BaoXiangType == CreateYaoType.DanLu)
+        {
+            return;
+        }
+
         _BaoXiangType = CreateYaoType.DanLu;
         CurSite.Type = (int)_BaoXiangType;
 

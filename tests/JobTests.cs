@@ -217,8 +217,14 @@ public class JobTests
         Assert.Equal(110f, ((RectTransform)a.ImgYao.transform).sizeDelta.x);
         var merges = new List<(YaoItem, YaoItem)>();
         a.RemoveYao = (dragged, target) => merges.Add((dragged, target));
+        var drag = a.ImgYao.GetComponent<DragEvent>();
+        int begins = 0, moves = 0;
+        var begin = drag.OnBeginDragYao;
+        drag.OnBeginDragYao = go => { begins++; begin(go); };
+        drag.OnDragYao += go => moves++;
         Drag(a, b);
         Assert.Equal(new[] { (a, b) }, merges);
+        Assert.Equal((1, 1), (begins, moves));
 
         Drag(a, c);
         Program.Run(0.6f);
