@@ -11,33 +11,33 @@ public class AddLingTip : MonoBehaviour
 
     public Image Bg;
 
-    private float Hight;
-    private float Time;
+    private float Height;
+    private float MoveTime;
     /// <summary>
-    /// fHight is the rise distance in local units added to the current y; delay postpones the move
+    /// fHeight is the rise distance in local units added to the current y; delay postpones the move
     /// via Invoke.
     /// </summary>
-    public void InitData(string content,Color color,int fontsize=40,int fHight=20,float time=1,float delay=0)
+    public void InitData(string content,Color color,int fontsize=40,int fHeight=20,float time=1,float delay=0)
     {
         LabTips.text = content;
         LabTips.color = color;
         LabTips.fontSize = fontsize;
-        Hight = fHight;
-        Time = time;
-        Invoke("playAnimtion", delay);
+        Height = fHeight;
+        MoveTime = time;
+        Invoke("PlayAnimation", delay);
     }
 
     public void OpenBg()
     {
         Bg.gameObject.SetActive(true);
     }
-    void playAnimtion()
+    void PlayAnimation()
     {
         Color labColor = LabTips.color;
         labColor.a = 0.2f;
-        // Target is relative: starting at y=100 with fHight 20 moves to y=120.
-        Hight = Hight + gameObject.transform.localPosition.y;
-        gameObject.transform.DOLocalMoveY(Hight, Time)
+        // Target is relative: starting at y=100 with fHeight 20 moves to y=120.
+        Height = Height + gameObject.transform.localPosition.y;
+        gameObject.transform.DOLocalMoveY(Height, MoveTime)
             .OnComplete(() =>
             {
                 // The object is removed as soon as the tween ends, so callers must not keep a

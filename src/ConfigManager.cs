@@ -28,7 +28,7 @@ public class ConfigManager
     public void InitConfig(Action Function)
     {
         this.Function = Function;
-        Index = 0;
+        LoadedCount = 0;
         LoadJson();
     }
 
@@ -36,15 +36,15 @@ public class ConfigManager
     {
         // Counts finished tables; five loaders are started, so all are done when this reaches
         // five.
-        Index++;
-        if (Index == 5)
+        LoadedCount++;
+        if (LoadedCount == 5)
         {
             Function?.Invoke();
         }
     }
     
     
-    private int Index = 0;
+    private int LoadedCount = 0;
     private void LoadJson()
     {
         Debug.Log("json加载开始！！！！！！！！！！");

@@ -19,11 +19,11 @@ public class CostZuanPart : MonoBehaviour
     {
         _closeAction = closeAction;
         // Count of parsed cost options; zero hides both buttons and clears the reward text.
-        int cost = vo.ZSCosts.Count ;
-        if (cost > 0)
+        int costCount = vo.ZSCosts.Count ;
+        if (costCount > 0)
         {
-            // Upper bound is exclusive for ints, so every index from 0 to cost-1 can be chosen.
-            int zsIndex = UnityEngine.Random.Range(0, cost);
+            // Upper bound is exclusive for ints, so every index from 0 to costCount-1 can be chosen.
+            int zsIndex = UnityEngine.Random.Range(0, costCount);
             CurZSCost = vo.ZSCosts[zsIndex];
             //获得内容
             LabCost.text = CurZSCost.zsxiaohao.ToString();

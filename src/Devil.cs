@@ -19,9 +19,9 @@ public class Devil : MonoBehaviour
 
     private GuaiWuVo CurGuaiWu;
 
-    private long fBlood;
+    private long blood;
 
-    private long fBloodMax;
+    private long bloodMax;
 
     void Start()
     {
@@ -36,17 +36,17 @@ public class Devil : MonoBehaviour
 
     string GuaiWuRes = "xilingguai";
 
-    public void InirPart(int iDdevilId)
+    public void InirPart(int guaiwuId)
     {
-        CurGuaiWu = GuaiWuConfig.Instance.GetGuaiWuVoForId(iDdevilId);
-        fBlood = CurGuaiWu.guaiwuxue;
-        fBloodMax = CurGuaiWu.guaiwuxue;
+        CurGuaiWu = GuaiWuConfig.Instance.GetGuaiWuVoForId(guaiwuId);
+        blood = CurGuaiWu.guaiwuxue;
+        bloodMax = CurGuaiWu.guaiwuxue;
 
         // A zero-health config would make the ratio divide by zero; forcing the max to 1 lets the
         // first hit end the fight.
-        if(fBloodMax==0)
+        if(bloodMax==0)
         {
-            fBloodMax = 1;
+            bloodMax = 1;
         }
         isStart = true;
         // Hurt(0) only redraws the health bar at full.
@@ -67,16 +67,16 @@ public class Devil : MonoBehaviour
         // Once hidden, further hits are ignored, so the defeat event fires at most once per spawn.
         if (gameObject.activeSelf == false)
             return;
-        fBlood-=iHurt;
+        blood-=iHurt;
         // Cast to float before dividing; long division would give 0 until health reaches max.
         // Example: 250 of 1000 gives 0.25.
-        float bl = (float)fBlood / fBloodMax;
-        if (bl < 0)
-            bl = 0;
+        float ratio = (float)blood / bloodMax;
+        if (ratio < 0)
+            ratio = 0;
 
-        ImageBlood.fillAmount = bl;
+        ImageBlood.fillAmount = ratio;
 
-        if (bl <= 0)
+        if (ratio <= 0)
         {
             StopXiling();
             gameObject.SetActive(false);
@@ -109,11 +109,11 @@ public class Devil : MonoBehaviour
 
     void StartXiLing()
     {
-        AcionXiLing();
+        ActionXiLing();
         isStart = true;
     }
 
-    void AcionXiLing()
+    void ActionXiLing()
     {
         if (CurGuaiWu!=null)
         {

@@ -142,33 +142,33 @@ public class MonsterVo
             {
                 // Descriptions and costs split on commas while functions split on bars, because
                 // each function holds an "id,count" pair.
-                string[] shuomingKouhao = zsshuoming.Split(',');
-                string[] shuomingGognneng = zsgongneng.Split('|');
-                string[] xiaohao = zsxiaohao.Split(',');
-                int minLength = string.IsNullOrEmpty(zsxiaohao) ? 0 : Mathf.Min(shuomingKouhao.Length, shuomingGognneng.Length,xiaohao.Length);
-                ZSCost ccc = null;
+                string[] shuomings = zsshuoming.Split(',');
+                string[] gongnengs = zsgongneng.Split('|');
+                string[] xiaohaos = zsxiaohao.Split(',');
+                int minLength = string.IsNullOrEmpty(zsxiaohao) ? 0 : Mathf.Min(shuomings.Length, gongnengs.Length,xiaohaos.Length);
+                ZSCost zsCost = null;
                 _zSCosts = new List<ZSCost>();
                 for (int i = 0; i < minLength; i++)
                 {
-                    ccc = new ZSCost();
-                    ccc.zsshuoming = shuomingKouhao[i];
-                    ccc.zsxiaohao = Convert.ToInt32(xiaohao[i]);
-                    string[] EndStr = shuomingGognneng[i].Split(',');
-                    ccc.zsgongneng_id = 0;
-                    ccc.zsgongneng_count = 0;
-                    ccc.zsgongneng_type = 0;
+                    zsCost = new ZSCost();
+                    zsCost.zsshuoming = shuomings[i];
+                    zsCost.zsxiaohao = Convert.ToInt32(xiaohaos[i]);
+                    string[] idCount = gongnengs[i].Split(',');
+                    zsCost.zsgongneng_id = 0;
+                    zsCost.zsgongneng_count = 0;
+                    zsCost.zsgongneng_type = 0;
                     // A function without a comma stays as id 0, count 0, type 0.
-                    if (EndStr.Length > 1)
+                    if (idCount.Length > 1)
                     {
-                        ccc.zsgongneng_id = Convert.ToInt32(EndStr[0]);
-                        ccc.zsgongneng_count = Convert.ToInt32(EndStr[1]);
+                        zsCost.zsgongneng_id = Convert.ToInt32(idCount[0]);
+                        zsCost.zsgongneng_count = Convert.ToInt32(idCount[1]);
                         // Ids under 999 are marked type 1; larger ids keep type 0.
-                        if (ccc.zsgongneng_id < 999)
+                        if (zsCost.zsgongneng_id < 999)
                         {
-                            ccc.zsgongneng_type = 1;
+                            zsCost.zsgongneng_type = 1;
                         }
                     }
-                    _zSCosts.Add(ccc);
+                    _zSCosts.Add(zsCost);
                 }
             }
             return _zSCosts;
@@ -211,10 +211,10 @@ public class MonsterVo
                         string[] strs = d.Split(',');
                         foreach (var s in strs)
                         {
-                            int in01 = Convert.ToInt32(s);
-                            if (in01 != 0)
+                            int value = Convert.ToInt32(s);
+                            if (value != 0)
                             {
-                                _jiangliList.Add(in01);
+                                _jiangliList.Add(value);
                             }
                         }
                     }
@@ -242,10 +242,10 @@ public class MonsterVo
                     string[] strs = d.Split(',');
                     foreach (var s in strs)
                     {
-                        int in01 = Convert.ToInt32(s);
-                        if (in01 != 0)
+                        int value = Convert.ToInt32(s);
+                        if (value != 0)
                         {
-                            _jiangli01List.Add(in01);
+                            _jiangli01List.Add(value);
                         }
                     }
                 }

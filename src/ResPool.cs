@@ -11,75 +11,75 @@ public class ResPool
     static Dictionary<string, GameObject> GameObjectDic = new Dictionary<string, GameObject>();
     static Dictionary<string, Object> ObjectDic = new Dictionary<string, Object>();
 
-    public static Texture2D GetTexture(string str)
+    public static Texture2D GetTexture(string path)
     {
         Texture2D tex = null;
         // Failed loads are not cached, so a missing path is loaded again and logged on every call.
-        if (!TexDic.TryGetValue(str,out tex))
+        if (!TexDic.TryGetValue(path,out tex))
         {
-            tex = Resources.Load(str) as Texture2D;
+            tex = Resources.Load(path) as Texture2D;
             if (tex != null)
             {
-                TexDic[str] = tex;
+                TexDic[path] = tex;
             }
             else
             {
-                Debug.LogError("资源不存在：" + str);
+                Debug.LogError("资源不存在：" + path);
             }
         }
 
         if(tex == null)
         {
-            Debug.LogError("资源不存在：" + str);
+            Debug.LogError("资源不存在：" + path);
             return null;
         }
 
         return MonoBehaviour.Instantiate(tex);
     }
-    public static GameObject GetGameObject(string str)
+    public static GameObject GetGameObject(string path)
     {
         GameObject obj = null;
-        if (!GameObjectDic.TryGetValue(str, out obj))
+        if (!GameObjectDic.TryGetValue(path, out obj))
         {
-            obj = Resources.Load(str) as GameObject;
+            obj = Resources.Load(path) as GameObject;
             if(obj != null)
             {
-                GameObjectDic[str] = obj;
+                GameObjectDic[path] = obj;
             }
             else
             {
-                Debug.LogError("资源不存在：" + str);
+                Debug.LogError("资源不存在：" + path);
             }
         }
  
         if (obj == null)
         {
-            Debug.LogError("资源不存在：" + str);
+            Debug.LogError("资源不存在：" + path);
             return null;
         }
 
         return MonoBehaviour.Instantiate(obj);
     }
 
-    public static Object GetObject(string str)
+    public static Object GetObject(string path)
     {
         Object obj = null;
-        if (!ObjectDic.TryGetValue(str, out obj))
+        if (!ObjectDic.TryGetValue(path, out obj))
         {
-            obj = Resources.Load(str);
+            obj = Resources.Load(path);
             if (obj != null)
             {
-                ObjectDic[str] = obj;
+                ObjectDic[path] = obj;
             }
             else
             {
-                Debug.LogError("资源不存在：" + str);
+                Debug.LogError("资源不存在：" + path);
             }
         }
 
         if (obj == null)
         {
-            Debug.LogError("资源不存在：" + str);
+            Debug.LogError("资源不存在：" + path);
             return null;
         }
 

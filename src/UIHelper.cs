@@ -7,27 +7,27 @@ public class UIHelper
     /// Gray only sets alpha to 0.4 and leaves the RGB unchanged. Passing false sets alpha to 1,
     /// overwriting any earlier alpha.
     /// </summary>
-    public static void SetGrayImage(Image img,bool b)
+    public static void SetGrayImage(Image img,bool gray)
     {
         if (img != null)
         {
             Color col = img.color;
-            col.a = b ? 0.4f : 1f;
+            col.a = gray ? 0.4f : 1f;
             img.color = col;
         }
     }
 
-    public static string GetMonsterPath(string str)
+    public static string GetMonsterPath(string res)
     {
-        return "Image/monster/" + str;
+        return "Image/monster/" + res;
     }
 
     /// <summary>
     /// The argument is a name inside Image/monster under Resources, given without a file extension.
     /// </summary>
-    public static string GetYaoPath(string str)
+    public static string GetYaoPath(string res)
     {
-        return "Image/monster/" + str;
+        return "Image/monster/" + res;
     }
 
     /// <summary>

@@ -16,10 +16,10 @@ public class UISuper
 
             // The outline is turned on only for this tip, so the other tips use whatever state the
             // prefab or earlier use left.
-            Outline resultGO = obj.LabTips.GetComponent<Outline>();
-            if (resultGO != null)
+            Outline outline = obj.LabTips.GetComponent<Outline>();
+            if (outline != null)
             {
-                resultGO.enabled = true;
+                outline.enabled = true;
             }
         });
     }
@@ -58,14 +58,14 @@ public class UISuper
     /// </summary>
     public static Vector3 UGUIPosToWorldPos(Canvas canvas, Transform tra)
     {
-        Vector3 viewportPos = RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, tra.position);
+        Vector3 screenPos = RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, tra.position);
         //避免物体屏幕坐标z为0.
-        viewportPos.z = 0;
+        screenPos.z = 0;
         // Depth for ScreenToWorldPoint is the z distance from the main camera to this transform,
         // so the result lands on the plane at the element's own depth; a zero depth would return
         // the camera's position.
-        viewportPos.z = Mathf.Abs(Camera.main.transform.position.z - tra.position.z);
-        return Camera.main.ScreenToWorldPoint(viewportPos);
+        screenPos.z = Mathf.Abs(Camera.main.transform.position.z - tra.position.z);
+        return Camera.main.ScreenToWorldPoint(screenPos);
     }
 
 

@@ -26,7 +26,7 @@ public class YaoItem : MonoBehaviour
 
     public GameObject ObjTeXiao;
 
-    Image ImgCloeGray;
+    Image ImgCloneGray;
 
     private CreateYaoType _BaoXiangType;
     private ColliderEvent cEvent;
@@ -210,32 +210,32 @@ public class YaoItem : MonoBehaviour
 
         // A gray copy stays in the slot while the icon is dragged. It is created on the first drag
         // and then only shown or hidden.
-        if (ImgCloeGray == null)
+        if (ImgCloneGray == null)
         {
-            ImgCloeGray = Instantiate(ImgYao);
-            UIHelper.SetGrayImage(ImgCloeGray, true);
-            ImgCloeGray.transform.SetParent(transform);
-            ImgCloeGray.transform.localScale = Vector3.one;
+            ImgCloneGray = Instantiate(ImgYao);
+            UIHelper.SetGrayImage(ImgCloneGray, true);
+            ImgCloneGray.transform.SetParent(transform);
+            ImgCloneGray.transform.localScale = Vector3.one;
 
             // The copy is cloned with ImgYao's collider and events. Disabling them keeps it from
             // being picked up as a drop target.
-            BoxCollider boxCollider = ImgCloeGray.GetComponent<BoxCollider>();
+            BoxCollider boxCollider = ImgCloneGray.GetComponent<BoxCollider>();
             if (boxCollider != null)
             {
                 boxCollider.enabled = false;
             }
 
-            ColliderEvent collider = ImgCloeGray.GetComponent<ColliderEvent>();
+            ColliderEvent collider = ImgCloneGray.GetComponent<ColliderEvent>();
             if (collider != null)
             {
                 collider.enabled = false;
             }
 
-            ImgCloeGray.transform.localPosition = ImgYao.transform.localPosition;
+            ImgCloneGray.transform.localPosition = ImgYao.transform.localPosition;
         }
         else
         {
-            ImgCloeGray.gameObject.SetActive(true);
+            ImgCloneGray.gameObject.SetActive(true);
         }
 
         // Moving the parent to last sibling draws the dragged icon above the neighbouring slots.
@@ -278,9 +278,9 @@ public class YaoItem : MonoBehaviour
         }
         else
         {
-            if (ImgCloeGray != null)
+            if (ImgCloneGray != null)
             {
-                ImgCloeGray.gameObject.SetActive(false);
+                ImgCloneGray.gameObject.SetActive(false);
             }
             // With no merge, the icon slides back to its slot origin over 0.5 s. On a merge, the
             // gray copy is left for the RemoveYao listener.
