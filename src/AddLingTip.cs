@@ -33,8 +33,6 @@ public class AddLingTip : MonoBehaviour
     }
     void PlayAnimation()
     {
-        Color labColor = LabTips.color;
-        labColor.a = 0.2f;
         // Target is relative: starting at y=100 with fHeight 20 moves to y=120.
         Height = Height + gameObject.transform.localPosition.y;
         gameObject.transform.DOLocalMoveY(Height, MoveTime)

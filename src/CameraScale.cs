@@ -32,7 +32,7 @@ public class CameraScale : MonoBehaviour
             calRatioHeight = baseH;
         }
         Camera camera = GetComponent<Camera>();
-        float scale = Convert.ToSingle(calRatioHeight / ((float)baseH));
+        float scale = calRatioHeight / (float)baseH;
         // With 720, the scale is 720/640 = 1.125, which widens the view. Wider screens get scale 1
         // and keep the inspector value.
         camera.fieldOfView = camera.fieldOfView * scale;

@@ -67,8 +67,7 @@ public class LogicMianUIPart
 
     public bool QianDao(int iDay)
     {
-        var now = System.DateTime.Now;
-        var today = now.Date;
+        var today = System.DateTime.Now.Date;
 
         // QianDao and the methods below read _curUserData directly; CurUserData or InitUserData
         // must load it first.
@@ -103,8 +102,7 @@ public class LogicMianUIPart
         // Returns 0 only when the week is full and a newer day has arrived, marking a reset.
         if (size == ConfigData.WeekDayQianDao)
         {
-            var now = System.DateTime.Now;
-            var today = now.Date;
+            var today = System.DateTime.Now.Date;
             var lasttoday = System.DateTime.Parse(_curUserData.QianDaoList[size-1]);
             if (today > lasttoday)
             {
@@ -119,8 +117,7 @@ public class LogicMianUIPart
 
     public bool IsTodayQianDao()
     {
-        var now = System.DateTime.Now;
-        var today = now.Date;
+        var today = System.DateTime.Now.Date;
         var size = _curUserData.QianDaoList.Count;
         if (size > 0)
         {

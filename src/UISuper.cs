@@ -59,8 +59,6 @@ public class UISuper
     public static Vector3 UGUIPosToWorldPos(Canvas canvas, Transform tra)
     {
         Vector3 screenPos = RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, tra.position);
-        //避免物体屏幕坐标z为0.
-        screenPos.z = 0;
         // Depth for ScreenToWorldPoint is the z distance from the main camera to this transform,
         // so the result lands on the plane at the element's own depth; a zero depth would return
         // the camera's position.

@@ -174,8 +174,8 @@ public class YaoItem : MonoBehaviour
         if (ObjTeXiao != null)
         {
             // Switching off then on restarts the effect even if it was already showing.
-            ObjTeXiao.gameObject.SetActive(false);
-            ObjTeXiao.gameObject.SetActive(true);
+            ObjTeXiao.SetActive(false);
+            ObjTeXiao.SetActive(true);
         }
         if (txTmp != null)
         {
